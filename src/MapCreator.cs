@@ -1,12 +1,9 @@
-using BaseLogic;
 using System.Windows.Controls;
 using System.Windows;
-using Interaction;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
 using System;
 using CanvasVisualisation;
-using Interaction.Requests;
 using System.IO;
 
 namespace GameMaps

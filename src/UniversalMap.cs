@@ -67,6 +67,7 @@ namespace GameMaps
             twoDimGeometry = icg;
             cellMapText = icmt;
             VisualisationObject = _visObj;
+            animator.Visualisation = ifmv;
         }
 
         public void Construct_SetPictureLibrary(PictureLibrary pic)
