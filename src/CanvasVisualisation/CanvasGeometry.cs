@@ -25,7 +25,7 @@ namespace CanvasVisualisation
         public void DrawLine(int x1, int y1, int x2, int y2, object color)
         {
             var line = new Line { X1 = x1, Y1 = y1, X2 = x2, Y2 = y2, Stroke = (Brush)color };
-            AddShape("line " + x1 + " " + y1 + " " + x2 + " " + y2, line, 0, 0);
+            AddShape(Key("line", x1, y1, x2, y2), line, 0, 0);
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace CanvasVisualisation
         public void DrawRectangle(int x, int y, int width, int height, object lineColor, object fillColor, double opacity)
         {
             var rectangle = new Rectangle { Width = width, Height = height, Stroke = (Brush)lineColor, Fill = (Brush)fillColor, Opacity = opacity };
-            AddShape("rectangle " + x + " " + y + " " + width + " " + height, rectangle, x, y);
+            AddShape(Key("rectangle", x, y, width, height), rectangle, x, y);
         }
 
         /// <summary>
@@ -43,22 +43,30 @@ namespace CanvasVisualisation
         public void DrawCircle(int x, int y, int radius, object lineColor, object fillColor, double opacity)
         {
             var circle = new Ellipse { Width = 2 * radius, Height = 2 * radius, Stroke = (Brush)lineColor, Fill = (Brush)fillColor, Opacity = opacity };
-            AddShape("circle " + x + " " + y + " " + radius, circle, x - radius, y - radius);
+            AddShape(Key("circle", x, y, radius), circle, x - radius, y - radius);
         }
 
         public void RemoveLine(int x0, int y0, int x1, int y1)
         {
-            RemoveShapes("line " + x0 + " " + y0 + " " + x1 + " " + y1);
+            RemoveShapes(Key("line", x0, y0, x1, y1));
         }
 
         public void RemoveRectangle(int x0, int y0, int width, int height)
         {
-            RemoveShapes("rectangle " + x0 + " " + y0 + " " + width + " " + height);
+            RemoveShapes(Key("rectangle", x0, y0, width, height));
         }
 
         public void RemoveCircle(int x0, int y0, int radius)
         {
-            RemoveShapes("circle " + x0 + " " + y0 + " " + radius);
+            RemoveShapes(Key("circle", x0, y0, radius));
+        }
+
+        /// <summary>
+        /// Drawing and removing with the same numbers give the same key.
+        /// </summary>
+        private static string Key(string kind, params int[] numbers)
+        {
+            return kind + " " + string.Join(" ", numbers);
         }
 
         private void AddShape(string key, Shape shape, int left, int top)
