@@ -67,12 +67,12 @@ namespace GameMaps
     }
 
     /// <summary>
-    /// Draws at z-index 100, UniversalMap's default.
+    /// Draws at the given z-index, 100 by default as in UniversalMap.
     /// </summary>
     public class DDraw_InCell : DDraw
     {
-        public DDraw_InCell(ICellMapImaging imaging, int x, int y, string name)
-            : base(() => imaging.DrawInCell(name, x, y, 100))
+        public DDraw_InCell(ICellMapImaging imaging, int x, int y, string name, int zIndex = 100)
+            : base(() => imaging.DrawInCell(name, x, y, zIndex))
         { }
     }
 

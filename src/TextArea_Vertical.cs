@@ -76,15 +76,18 @@ namespace GameMaps
         }
 
         /// <summary>
-        /// The prefix is placed before whatever text is currently shown. Later SetText calls
-        /// rebuild the line as prefix plus the new text. Unknown names are ignored.
+        /// The prefix replaces the old one before whatever text is currently shown. Later SetText
+        /// calls rebuild the line as prefix plus the new text. Unknown names are ignored.
         /// </summary>
         public void  SetConstantText(string name, object text)
         {
             if (Constants.ContainsKey(name))
             {
+                string shown = Blocks[name].Text;
+                if (shown.StartsWith(Constants[name]))
+                    shown = shown.Substring(Constants[name].Length);
                 Constants[name] = text.ToString();
-                Blocks[name].Text = Constants[name] + Blocks[name].Text;
+                Blocks[name].Text = Constants[name] + shown;
             }
         }
 

@@ -125,7 +125,7 @@ namespace GameMaps
             // at once.
             if (delayedDrawing)
             {
-                delayedPainter.AddAction(new DDraw_InCell(cellMapImaging, x, y, name));
+                delayedPainter.AddAction(new DDraw_InCell(cellMapImaging, x, y, name, zIndex));
             }
             else
             {
