@@ -11,13 +11,12 @@ namespace GameMaps
     {
         public SingleZoneLayout(Panel _p) : base(_p)
         {
-            Grid gr = new Grid();
-            topPanel = gr;
+            topPanel = new Grid();
 
-            StackPanel sp1 = new StackPanel() { Orientation = Orientation.Vertical };
+            StackPanel zonePanel = new StackPanel() { Orientation = Orientation.Vertical };
 
-            topPanel.Children.Add(sp1);
-            zones.Add(sp1);
+            topPanel.Children.Add(zonePanel);
+            zones.Add(zonePanel);
 
             parentPanel.Children.Add(topPanel);
         }
