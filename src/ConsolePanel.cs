@@ -56,14 +56,14 @@ namespace GameMaps
             block.Visibility = System.Windows.Visibility.Visible;
         }
 
-        public void SetBackground(Brush bGgound)
+        public void SetBackground(Brush background)
         {
-            block.Background = bGgound;
+            block.Background = background;
             // Before attachment there is no parent to colour. After attachment, both are kept in
             // step.
             if (this.parent != null)
             {
-                parent.Background = bGgound;
+                parent.Background = background;
             }
         }
     }

@@ -50,21 +50,21 @@ namespace GameMaps
             container.Child = stk;
 
             var bmp = (BitmapImage)picsLib.GetPictureData(pictureName);
-            var docPicData = new InventoryPanelItemData(container, bmp, text);
+            var itemData = new InventoryPanelItemData(container, bmp, text);
 
             // A duplicate name throws ArgumentException here, before anything is added to the
             // panel.
-            items.Add(name, docPicData);
+            items.Add(name, itemData);
 
             // The tag carries the item name so that the click handler can report which item was
             // clicked.
-            docPicData.Picture.Tag = name;
-            docPicData.Picture.Width = docPicData.Picture.Height = ItemSize;
-            docPicData.Picture.MouseDown += MouseClickHandler;
-            docPicData.TextField.FontSize = TextSize;
+            itemData.Picture.Tag = name;
+            itemData.Picture.Width = itemData.Picture.Height = ItemSize;
+            itemData.Picture.MouseDown += MouseClickHandler;
+            itemData.TextField.FontSize = TextSize;
 
-            stk.Children.Add(docPicData.Picture);
-            stk.Children.Add(docPicData.TextField);
+            stk.Children.Add(itemData.Picture);
+            stk.Children.Add(itemData.TextField);
 
             return container;
         }
@@ -98,11 +98,11 @@ namespace GameMaps
         {
             // The keys are copied first, because RemoveItem changes the dictionary while the loop
             // runs.
-            string[] adi = new string[items.Keys.Count];
-            items.Keys.CopyTo(adi, 0);
-            for (int i = 0; i < adi.Length; i++)
+            string[] itemNames = new string[items.Keys.Count];
+            items.Keys.CopyTo(itemNames, 0);
+            for (int i = 0; i < itemNames.Length; i++)
             {
-                RemoveItem(adi[i]);
+                RemoveItem(itemNames[i]);
             }
         }
 

@@ -9,7 +9,7 @@ namespace GameMaps
         /// </summary>
         public static IGameScreenLayout GetLayout(LayoutType layout, object _panel)
         {
-            IGameScreenLayout layo = null;
+            IGameScreenLayout screenLayout = null;
 
             Panel p = _panel as Panel;
             if (p != null)
@@ -18,18 +18,18 @@ namespace GameMaps
                 {
                     case LayoutType.Vertical_1:
                         {
-                            layo = new VerticalLayout_1(p);
+                            screenLayout = new VerticalLayout_1(p);
                             break;
                         }
                     case LayoutType.SingleZone:
                         {
-                            layo = new SingleZoneLayout(p);
+                            screenLayout = new SingleZoneLayout(p);
                             break;
                         }
                 }
             }
 
-            return layo;
+            return screenLayout;
         }
     }
 }

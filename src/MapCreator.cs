@@ -24,13 +24,13 @@ namespace GameMaps
             UniversalMap_Wpf map = new UniversalMap_Wpf(cellMapInfo);
             // Free drawing and geometry work in pixels, so they get the map measured in pixels
             // rather than cells, e.g. 10x8 cells of 30 give 300x240 with the same indent.
-            CellMapInfo infoForBigLib = new CellMapInfo(cellMapInfo.X * cellMapInfo.CellSize, cellMapInfo.Y * cellMapInfo.CellSize, cellMapInfo.CellSize, cellMapInfo.Indent);
+            CellMapInfo pixelMapInfo = new CellMapInfo(cellMapInfo.X * cellMapInfo.CellSize, cellMapInfo.Y * cellMapInfo.CellSize, cellMapInfo.CellSize, cellMapInfo.Indent);
 
             map.Construct_SetVisualisation(
                 new CanvasCellMapBaseActions(C, cellMapInfo),
                 new CanvasCellImaging(C, cellMapInfo, map.Library),
-                new CanvasFreeMapVisualisation(C, infoForBigLib, map.Library),
-                new CanvasGeometry(C, infoForBigLib),
+                new CanvasFreeMapVisualisation(C, pixelMapInfo, map.Library),
+                new CanvasGeometry(C, pixelMapInfo),
                 new CanvasCellMapText(C, cellMapInfo),
                 C);
 
@@ -61,14 +61,14 @@ namespace GameMaps
             CreateCanvas(cellMapInfo.X, cellMapInfo.Y, cellMapInfo.CellSize, cellMapInfo.Indent, out C, false);
 
             UniversalMap_Wpf map = new UniversalMap_Wpf(cellMapInfo);
-            CellMapInfo infoForBigLib = new CellMapInfo(cellMapInfo.X * cellMapInfo.CellSize,
+            CellMapInfo pixelMapInfo = new CellMapInfo(cellMapInfo.X * cellMapInfo.CellSize,
                 cellMapInfo.Y * cellMapInfo.CellSize, cellMapInfo.CellSize, cellMapInfo.Indent);
 
             map.Construct_SetVisualisation(
                 new CanvasCellMapBaseActions(C, cellMapInfo),
                 new CanvasCellImaging(C, cellMapInfo, map.Library),
-                new CanvasFreeMapVisualisation(C, infoForBigLib, map.Library),
-                new CanvasGeometry(C, infoForBigLib),
+                new CanvasFreeMapVisualisation(C, pixelMapInfo, map.Library),
+                new CanvasGeometry(C, pixelMapInfo),
                 new CanvasCellMapText(C, cellMapInfo),
                 C);
 
@@ -98,14 +98,14 @@ namespace GameMaps
             UniversalMap_Wpf map = new UniversalMap_Wpf(cellMapInfo);
 
 
-            CellMapInfo infoForBigLib = new CellMapInfo(cellMapInfo.X * cellMapInfo.CellSize,
+            CellMapInfo pixelMapInfo = new CellMapInfo(cellMapInfo.X * cellMapInfo.CellSize,
                 cellMapInfo.Y * cellMapInfo.CellSize, cellMapInfo.CellSize, cellMapInfo.Indent);
 
             map.Construct_SetVisualisation(
                 new CanvasCellMapBaseActions(C, cellMapInfo),
                 new CanvasCellImaging(C, cellMapInfo, map.Library),
-                new CanvasFreeMapVisualisation(C, infoForBigLib, map.Library),
-                new CanvasGeometry(C, infoForBigLib),
+                new CanvasFreeMapVisualisation(C, pixelMapInfo, map.Library),
+                new CanvasGeometry(C, pixelMapInfo),
                 new CanvasCellMapText(C, cellMapInfo),
                 C);
 

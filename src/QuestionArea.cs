@@ -68,9 +68,9 @@ namespace GameMaps
             _answer_border_style.Setters.Add(new Setter() { Property = Border.CornerRadiusProperty, Value = new CornerRadius(5) });
             _answer_border_style.Setters.Add(new Setter() { Property = Border.MarginProperty, Value = new Thickness(5) });
 
-            Trigger _t = new Trigger() { Property = Border.IsMouseOverProperty, Value = true };
-            _t.Setters.Add(new Setter() { Property = Border.BackgroundProperty, Value = Brushes.Gold });
-            _answer_border_style.Triggers.Add(_t);
+            Trigger hoverTrigger = new Trigger() { Property = Border.IsMouseOverProperty, Value = true };
+            hoverTrigger.Setters.Add(new Setter() { Property = Border.BackgroundProperty, Value = Brushes.Gold });
+            _answer_border_style.Triggers.Add(hoverTrigger);
 
             _answer_text_style = new Style();
             _answer_text_style.Setters.Add(new Setter() { Property = TextBlock.MarginProperty, Value = new Thickness(5) });

@@ -299,22 +299,22 @@ namespace GameMaps
             DrawLine(c1.X, c1.Y, c2.X, c2.Y, color);
         }
 
-        public void DrawRectangle(int x, int y, int width, int heiht, object lineColor, object fillColor = null, double _opacity = 1)
+        public void DrawRectangle(int x, int y, int width, int height, object lineColor, object fillColor = null, double _opacity = 1)
         {
             if (delayedDrawing)
             {
-                delayedPainter.AddAction(new DDraw_Rectangle(twoDimGeometry, x, y, width, heiht, lineColor, fillColor, _opacity));
+                delayedPainter.AddAction(new DDraw_Rectangle(twoDimGeometry, x, y, width, height, lineColor, fillColor, _opacity));
             }
             else
             {
-                twoDimGeometry.DrawRectangle(x, y, width, heiht, lineColor, fillColor, _opacity);
+                twoDimGeometry.DrawRectangle(x, y, width, height, lineColor, fillColor, _opacity);
             }
             
         }
 
-        public void DrawRectangle(Coordinate c1, int width, int heiht, object lineColor, object fillColor = null, double _opacity = 1)
+        public void DrawRectangle(Coordinate c1, int width, int height, object lineColor, object fillColor = null, double _opacity = 1)
         {
-            DrawRectangle(c1.X, c1.Y, width, heiht, lineColor, fillColor, _opacity);
+            DrawRectangle(c1.X, c1.Y, width, height, lineColor, fillColor, _opacity);
         }
 
         public void DrawCircle(int x, int y, int radius, object lineColor, object fillColor = null, double _opacity = 1)
@@ -393,16 +393,16 @@ namespace GameMaps
         /// </summary>
         public void AnimationStart(string container, string animation, int cycles, System.Action followingAction = null)
         {
-            var cont_an = Library.GetAnimation(container, animation);
-            cont_an.SetAnimationParams(cycles);
-            cont_an.SetAnimationParams(followingAction);
-            animator.Animate(cont_an);
+            var containerAnimation = Library.GetAnimation(container, animation);
+            containerAnimation.SetAnimationParams(cycles);
+            containerAnimation.SetAnimationParams(followingAction);
+            animator.Animate(containerAnimation);
         }
 
         public void AnimationStop(string container, string animation)
         {
-            var _ca = Library.GetAnimation(container, animation); 
-            animator.StopAnimation(_ca);
+            var containerAnimation = Library.GetAnimation(container, animation); 
+            animator.StopAnimation(containerAnimation);
         }
 
         #endregion

@@ -18,16 +18,16 @@ namespace GameMaps
             gr.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) });
 
 
-            StackPanel sp1 = new StackPanel() { Orientation = Orientation.Vertical };
-            Grid.SetColumn(sp1, 0);
-            topPanel.Children.Add(sp1);
-            zones.Add(sp1);
+            StackPanel zonePanel = new StackPanel() { Orientation = Orientation.Vertical };
+            Grid.SetColumn(zonePanel, 0);
+            topPanel.Children.Add(zonePanel);
+            zones.Add(zonePanel);
 
 
-            sp1 = new StackPanel() { Orientation = Orientation.Vertical };
-            Grid.SetColumn(sp1, 1);
-            topPanel.Children.Add(sp1);
-            zones.Add(sp1);
+            zonePanel = new StackPanel() { Orientation = Orientation.Vertical };
+            Grid.SetColumn(zonePanel, 1);
+            topPanel.Children.Add(zonePanel);
+            zones.Add(zonePanel);
 
             parentPanel.Children.Add(topPanel);
 
